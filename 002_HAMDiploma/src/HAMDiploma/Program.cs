@@ -3,6 +3,9 @@ using System.Windows;
 using System.Data.Entity;
 using HAMDiploma.Data;
 using System.Reflection;
+using System.Linq;
+using DiplomaGRA;
+using DiplomaGRA.Data;
 
 namespace HAMDiploma {
     class AppConfigTemp {
@@ -24,9 +27,18 @@ namespace HAMDiploma {
             DbConfiguration.SetConfiguration(new HAMDiploma.MyConfiguration());
 
             Program lProgram=new Program();
+
+            // What DiplomaGRA.MainWindow reads when it loads: the version, the log stored in the
+            // database (null when there is none) and the members.
+            DiplomaGRA.Classi.DiplomaGRAGlobalFields._VersioneSW = Assembly.GetExecutingAssembly().GetName().Version;
+            using (DiplomaGRADB lDiplomaGRADB = new DiplomaGRADB(DiplomaGRASettings.CnStringDBDiplomaGRA)) {
+                DiplomaGRA.Classi.DiplomaGRAGlobalFields._Log = lDiplomaGRADB.EFLogs.FirstOrDefault();
+            }
+            TbVirtuali.CaricaIscrittiGRA(DiplomaGRASettings.CnStringDBDiplomaGRA);
+
             // Blocks until the main window closes. Exceptions that escape the message loop end up
             // in this catch, so the app shows the message and then exits.
-            lProgram.Run(new MainWindow());
+            lProgram.Run(new DiplomaGRA.MainWindow());
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message);
             }
@@ -49,6 +61,9 @@ namespace HAMDiploma {
             // contexts built without an explicit provider use it.
             var factory = new System.Data.Entity.Infrastructure.SqlCeConnectionFactory("System.Data.VistaDB5");
             SetDefaultConnectionFactory(factory);
+            // The stand-in for VistaDB5 (stubs/VistaDB5) serves the provider.
+            SetProviderFactory("System.Data.VistaDB5", Microsoft.Data.Sqlite.SqliteFactory.Instance);
+            SetProviderServices("System.Data.VistaDB5", VistaDB5.VistaDB5ProviderServices.Instance);
         }
     }
 

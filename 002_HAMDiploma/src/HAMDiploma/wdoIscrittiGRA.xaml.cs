@@ -6,6 +6,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using HAMDiploma.Data;
 using HAMDiploma.Data.EF;
+using DiplomaGRA.Data;
+using DiplomaGRA.Data.EF;
 using HAMDiploma;
 using System.Reflection;
 
@@ -21,7 +23,7 @@ namespace HAMDiploma {
         /// Static, so the list is shared by every instance of this window and survives after it is
         /// closed; the grid is bound to whatever instance is current when Window_Loaded runs.
         /// </summary>
-        public static System.Collections.ObjectModel.ObservableCollection<HAMDiploma.Data.EF.EFIscrittoGRA> _IscrittiGRA=new System.Collections.ObjectModel.ObservableCollection<HAMDiploma.Data.EF.EFIscrittoGRA>();
+        public static System.Collections.ObjectModel.ObservableCollection<DiplomaGRA.Data.EF.EFIscrittoGRA> _IscrittiGRA=new System.Collections.ObjectModel.ObservableCollection<DiplomaGRA.Data.EF.EFIscrittoGRA>();
 
         public  wdoIscrittiGRA() {
             InitializeComponent();
@@ -45,7 +47,7 @@ namespace HAMDiploma {
             // contents.
             _IscrittiGRA.Clear();
 
-            using (  HAMDiplomaDB lHAMDiplomaDB = new HAMDiplomaDB(pCnStr)) {
+            using (  DiplomaGRADB lHAMDiplomaDB = new DiplomaGRADB(pCnStr)) {
 
                 // The query is run into a new collection before the context is disposed, so the
                 // grid never reads through a closed connection; anything still bound to the old
