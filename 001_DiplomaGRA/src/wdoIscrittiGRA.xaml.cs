@@ -327,6 +327,11 @@ namespace DiplomaGRA
                                 }
                             }
                             Mouse.OverrideCursor = null;
+
+                            // The imported members, in the list and its total.
+                            TbVirtuali.CaricaIscrittiGRA(DiplomaGRASettings.CnStringDBDiplomaGRA);
+                            dgIscrittiGRA.ItemsSource = TbVirtuali._IscrittiGRA;
+                            lblTotIscrittiGRA.Content = "Totale iscritti: " + TbVirtuali._IscrittiGRA.Count;
                         }
 
                         break;
