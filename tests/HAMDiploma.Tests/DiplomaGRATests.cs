@@ -80,6 +80,22 @@ namespace DiplomaGRA.Tests
         }
 
         [Fact]
+        public void ADatabaseMadeByAnEarlierStartIsOpenedWithItsData()
+        {
+            using (DiplomaGRADB db = new DiplomaGRADB(DiplomaGRASettings.CnStringDBDiplomaGRA))
+            {
+                db.EFLogs.Add(new EFLog { Call = "I0ABC", NumeroGRA = 123 });
+                db.SaveChanges();
+            }
+
+            // Another connection string to the same file: EF checks the database again, as at a new start.
+            using (DiplomaGRADB db = new DiplomaGRADB(DiplomaGRASettings.CnStringDBDiplomaGRA + ";"))
+            {
+                Assert.Equal("I0ABC", db.EFLogs.FirstOrDefault().Call);
+            }
+        }
+
+        [Fact]
         public void TheImportEmptiesTheArchiveBeforeFillingIt()
         {
             using (DiplomaGRADB db = new DiplomaGRADB(DiplomaGRASettings.CnStringDBDiplomaGRA))
