@@ -26,6 +26,9 @@ namespace VistaDB5
         {
         }
 
+        /// <summary>
+        /// SQLite's manifest with dates as ISO 8601 text, as Microsoft.Data.Sqlite writes them.
+        /// </summary>
         protected override string GetDbProviderManifestToken(DbConnection connection)
         {
             return "ISO8601";
