@@ -90,14 +90,14 @@ namespace DiplomaGRA.uc
 
         #region Membri
 
-        private static void ChiudiFinestra()
+        private static void ChiudiFinestra(MyTabItem pTab)
         {
             try
             {
                 // Unregisters the ID first so the next open with the same ID builds a new tab.
-                ExclusiveObjectList<MyTabItem>.RemoveIstance(nContPan.TabUniqueID);
+                ExclusiveObjectList<MyTabItem>.RemoveIstance(pTab.TabUniqueID);
 
-                mMioTabControl.Items.Remove(nContPan);
+                mMioTabControl.Items.Remove(pTab);
             }
             catch (Exception ex)
             {
@@ -108,12 +108,12 @@ namespace DiplomaGRA.uc
 
         private static void nContPan_CloseTab(object sender, RoutedEventArgs e)
         {
-            // The sender is not used to choose the tab; the static nContPan is closed.
+            // The sender is the tab whose close button was clicked.
             MyTabItem item = (sender as MyTabItem);
 
             if (item != null)
             {
-                ChiudiFinestra();
+                ChiudiFinestra(item);
             }
         }
         #endregion
