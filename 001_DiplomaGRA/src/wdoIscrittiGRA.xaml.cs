@@ -3,6 +3,7 @@ namespace DiplomaGRA
     using System;
     using System.Collections.Generic;
     using System.Data;
+    using System.Data.Entity;
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
@@ -243,11 +244,12 @@ namespace DiplomaGRA
                             // it was.
                             List<string[]> tb = ReadFromCsvToList(strNomeFile, ';');
                             Mouse.OverrideCursor = Cursors.Wait;
-                            // The grid's collection is emptied before the database work starts, so
-                            // if the import then fails the window shows no members even though the
-                            // table may still hold the old rows.
+                            // The grid's collection is emptied before the database work starts; if
+                            // the import then fails, the catch below shows the members again.
                             TbVirtuali._IscrittiGRA.Clear();
                             using (DiplomaGRADB context = new DiplomaGRADB(DiplomaGRASettings.CnStringDBDiplomaGRA))
+                            // Committed only after the last row: a failure keeps the old members.
+                            using (DbContextTransaction transazione = context.Database.BeginTransaction())
                             {
                                 // prima pulisce la tabella
                                 foreach (EFIscrittoGRA itm in context.EFIscrittiGRA)
@@ -282,13 +284,11 @@ namespace DiplomaGRA
                                             // row[4] is read as yyyyMMdd: "20130415" becomes
                                             // "2013/04/15" before parsing. A field shorter than
                                             // eight characters throws, which ends the whole import
-                                            // in the catch below.
+                                            // in the catch below and undoes it.
                                             itm.DataInserimento = DateTime.Parse(row[4].Substring(0, 4) + "/" + row[4].Substring(4, 2) + "/" + row[4].Substring(6, 2));
                                         }
                                         itm.TipoIscrittoGRA = row[5].Substring(0, 1);
                                         context.EFIscrittiGRA.Add(itm);
-                                        // Saving after each row means every member already added
-                                        // stays in the database if a later row fails.
                                         context.SaveChanges();
                                         continue;
 
@@ -325,12 +325,12 @@ namespace DiplomaGRA
 
                                     }
                                 }
+                                transazione.Commit();
                             }
                             Mouse.OverrideCursor = null;
 
                             // The imported members, in the list and its total.
                             TbVirtuali.CaricaIscrittiGRA(DiplomaGRASettings.CnStringDBDiplomaGRA);
-                            dgIscrittiGRA.ItemsSource = TbVirtuali._IscrittiGRA;
                             lblTotIscrittiGRA.Content = "Totale iscritti: " + TbVirtuali._IscrittiGRA.Count;
                         }
 
@@ -349,6 +349,8 @@ namespace DiplomaGRA
                 Mouse.OverrideCursor = null;
                 EventLogger.SendMsg(ex);
                 Warnings.Errore(ex);
+                // The members that the database holds, which a failed import leaves as they were.
+                TbVirtuali.CaricaIscrittiGRA(DiplomaGRASettings.CnStringDBDiplomaGRA);
             }
 
         }

@@ -26,8 +26,7 @@ namespace DiplomaGRA.Data
             try
             {
                 Mouse.OverrideCursor = Cursors.Wait;
-                // Clears the old collection, then replaces the reference below, so anything bound
-                // to the previous instance sees an empty list, not the new rows.
+                // Clears and refills the same collection, so a grid bound to it shows the new rows.
                 _IscrittiGRA.Clear();
 
                 using (DiplomaGRADB dbDiplomaGRA = new DiplomaGRADB(pCnStr))
@@ -37,7 +36,10 @@ namespace DiplomaGRA.Data
 
                     // The query runs here, before the context is disposed; deferring it past the
                     // using block would fail.
-                    _IscrittiGRA = new ObservableCollection<EFIscrittoGRA>(query);
+                    foreach (EFIscrittoGRA iscr in query)
+                    {
+                        _IscrittiGRA.Add(iscr);
+                    }
                 }
                 Mouse.OverrideCursor = null;
 
