@@ -44,12 +44,10 @@ namespace DiplomaGRA.uc
         {
             try
             {
-                ucLog ZiocapOrdini = null;
+                ucLog oUcLog = null;
                 mMioTabControl = pTabControlMDI;
 
-                nContPan = new MyTabItem();
-                // Returns the registered item for pID when it already exists; the new MyTabItem
-                // above is discarded.
+                // Returns the registered item for pID when it already exists, else a new one.
                 nContPan = ExclusiveObjectList<MyTabItem>.GetIstance(pID);
 
                 // Content is null only for a fresh instance; an existing tab just gets focus and
@@ -60,20 +58,20 @@ namespace DiplomaGRA.uc
                     nContPan.Header = pLog.Call + " - " + pLog.NumeroGRA;
                     nContPan.TabUniqueID = pID;
                     nContPan.CloseTab += nContPan_CloseTab;
-                    ZiocapOrdini = new ucLog();
-                    ZiocapOrdini.Name = pID;
+                    oUcLog = new ucLog();
+                    oUcLog.Name = pID;
 
                     // Without a tab control the item stays registered but is never shown.
                     if (mMioTabControl != null)
                     {
-                        nContPan.Content = (UIElement)ZiocapOrdini;
+                        nContPan.Content = oUcLog;
                         mMioTabControl.Items.Add(nContPan);
                     }
                 }
 
                 nContPan.Focus();
 
-                return ZiocapOrdini;
+                return oUcLog;
             }
             catch (Exception ex)
             {
