@@ -93,9 +93,7 @@ namespace DiplomaGRA
         {
             try
             {
-                mMainWindowViewModel = new MainWindowViewModel(DiplomaGRA.DiplomaGRASettings.CnStringDBDiplomaGRA);
-                // The converter is created but not used.
-                GridLengthConverter converter = new GridLengthConverter();
+                mMainWindowViewModel = new MainWindowViewModel(DiplomaGRASettings.CnStringDBDiplomaGRA);
                 this.DataContext = mMainWindowViewModel;
             }
             catch (Exception ex)
@@ -228,13 +226,11 @@ namespace DiplomaGRA
         {
             get
             {
-                // Reads by the literal "Language", equal to STT_Language, the key seeded in
-                // LoadSettings.
-                return UsrSettings["Language"].Value;
+                return UsrSettings[STT_Language].Value;
             }
             set
             {
-                UsrSettings["Language"].Value = value;
+                UsrSettings[STT_Language].Value = value;
             }
         }
 
@@ -264,11 +260,9 @@ namespace DiplomaGRA
         {
             get
             {
-                string connectionString = string.Empty;
                 // Rebuilt from PercorsoDbDiplomaGRA on every read, so a path change takes effect
                 // on the next connection.
-                connectionString = VistaDB5ConnectionHelper.BuildConnectionStringAuto(PercorsoDbDiplomaGRA, "");
-                return connectionString;
+                return VistaDB5ConnectionHelper.BuildConnectionStringAuto(PercorsoDbDiplomaGRA, "");
             }
         }
 
