@@ -168,12 +168,6 @@ namespace DiplomaGRA
             {
                 try
                 {
-                    //Instantiate a Fileinfo object with the specified file path
-                    System.IO.FileInfo fi = new System.IO.FileInfo(fileName);
-
-                    //Get the file name
-                    string strTbNmae = fi.Name;
-
                     //Initiate a list to store the entire 
                     List<string> listContents = new List<string>();
                     //Instantiate a StreamReader in order to read the data from the specified csv file
@@ -188,19 +182,12 @@ namespace DiplomaGRA
                     }
                     //Close StreamReader
                     srReader.Close();
-                    //Initiate a list to store the fields in each line of CSV and calculate the 
-                    int intMaxFieldNumberInEachLine = 0;
-                    string[] strFields;
+                    //Store the fields in each line of CSV
                     foreach (string strDataLine in listContents)
                     {
                         // Split keeps empty fields, so "a;;b" gives three entries and a trailing
                         // separator adds an empty last field.
-                        strFields = strDataLine.Split(separator);
-                        if (strFields.Length > intMaxFieldNumberInEachLine)
-                        {
-                            intMaxFieldNumberInEachLine = strFields.Length;
-                        }
-                        listFieldsInEachLine.Add(strFields);
+                        listFieldsInEachLine.Add(strDataLine.Split(separator));
                     }
                 }
                 catch
@@ -260,8 +247,6 @@ namespace DiplomaGRA
 
                                 foreach (string[] row in tb)
                                 {
-                                    string test = row[0];
-
                                     // Only rows with exactly six or seven fields are imported;
                                     // lines with any other field count, including blank lines, are
                                     // skipped silently.
@@ -297,7 +282,7 @@ namespace DiplomaGRA
                                     if (row.Length == 7)
                                     {
                                         //inserisco nel DB
-                                        if (test == "GRA")
+                                        if (row[0] == "GRA")
                                         {
                                             continue;
                                         }
