@@ -47,12 +47,12 @@ namespace HAMDiploma {
             // contents.
             _IscrittiGRA.Clear();
 
-            using (  DiplomaGRADB lHAMDiplomaDB = new DiplomaGRADB(pCnStr)) {
+            using (  DiplomaGRADB lDiplomaGRADB = new DiplomaGRADB(pCnStr)) {
 
                 // The query is run into a new collection before the context is disposed, so the
                 // grid never reads through a closed connection; anything still bound to the old
                 // instance does not see the new rows.
-                _IscrittiGRA = new System.Collections.ObjectModel.ObservableCollection<EFIscrittoGRA>(lHAMDiplomaDB.EFIscrittiGRA.Select(iscr=>iscr));
+                _IscrittiGRA = new System.Collections.ObjectModel.ObservableCollection<EFIscrittoGRA>(lDiplomaGRADB.EFIscrittiGRA);
             }
 
                   Mouse.OverrideCursor = null;
